@@ -855,6 +855,12 @@ namespace ptdobjLib
 		[DispId(12)]
 		IPTDCtlMemory Import(Object var);
 
+		/// <summary>
+		/// The default member: a memory by its index or its GUID, passed as a VARIANT.
+		/// </summary>
+		[DispId(0)]
+		IPTDCtlMemory this[[In, MarshalAs(UnmanagedType.Struct)] object Index] { get; }
+
 		#endregion
 	}
 }

@@ -11,6 +11,45 @@ namespace ptdobjLib {
     [System.Runtime.InteropServices.ComVisible(false)]
     public delegate void _IPTDProjectsEvents_OnProjectPropChangeEventHandler([System.Runtime.InteropServices.In] short Index);
     
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDMemoriesEvents_OnNewMemoryEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDMemory pMem);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDMemoriesEvents_OnMemoryPropChangeEventHandler([System.Runtime.InteropServices.In] short Index);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDMemoriesEvents_OnBeforeDeleteMemoryEventHandler([System.Runtime.InteropServices.In] short Index);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDMemoriesEvents_OnAfterDeleteMemoryEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDMemory pMem);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate int _IPTDMemoriesEvents_OnOverwriteMemoryEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDMemory pOld, [System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDMemory pNew);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlMemoriesEvents_OnNewMemoryEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDCtlMemory pMem);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlMemoriesEvents_OnMemoryPropChangeEventHandler([System.Runtime.InteropServices.In] short Index);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlMemoriesEvents_OnBeforeDeleteMemoryEventHandler([System.Runtime.InteropServices.In] short Index);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlMemoriesEvents_OnAfterDeleteMemoryEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDCtlMemory pMem);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlProjectsEvents_OnNewProjectEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDCtlProject pProject);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlProjectsEvents_OnProjectPropChangeEventHandler([System.Runtime.InteropServices.In] short Props);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlProjectsEvents_OnBeforeDeleteProjectEventHandler([System.Runtime.InteropServices.In] short Index);
+    
+    [System.Runtime.InteropServices.ComVisible(false)]
+    public delegate void _IPTDCtlProjectsEvents_OnAfterDeleteProjectEventHandler([System.Runtime.InteropServices.In] [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.Interface)] IPTDCtlProject pProject);
+    
     public enum tagCONVERTERID : int {
         CONVERTERID_SEGMENTS = 1,
         CONVERTERID_TMX = 2,

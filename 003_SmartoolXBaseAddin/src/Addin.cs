@@ -472,7 +472,7 @@ namespace SmartoolX.BaseAddin
 
       Worker worker = null;
       if (createWorkerEvent != null)
-        worker = createWorkerEvent.Invoke(control);
+        worker = createWorkerEvent.Invoke(control.Context);
       else
         worker = new Worker(control.Context);
         
@@ -534,6 +534,7 @@ namespace SmartoolX.BaseAddin
 						LogWriter.WriteLogMsg("get_Directions: Ok");
             return dirs;
           }
+					dirs = null;
 				}
 				catch( COMException e )
 				{

@@ -687,9 +687,12 @@ namespace SmartoolX.BaseAddin
 		{
 			PromtDataSet PromtSet = new PromtDataSet();
 			IPromtCtlDirections dirs = CtlDocument.Directions;
-			// dirId is passed where positional access is used elsewhere, so callers rely on the
-			// collection accepting it.
-			IPromtTemplates tpls = dirs.get_Templates(dirId);
+			// Templates are read by the direction's position, so the position of dirId is found
+			// first.
+			short pos = 0;
+			while (pos < dirs.Count && dirs.get_DirID(pos) != dirId)
+				pos++;
+			IPromtTemplates tpls = dirs.get_Templates(pos);
 			for (short j = 0; j < tpls.Count; j++)
 			{
 				string name = tpls.get_Template(j).Name;
