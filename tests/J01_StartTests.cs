@@ -1,0 +1,65 @@
+using System;
+using Microsoft.Win32;
+using Xunit;
+
+namespace SmartoolX.BaseAddin.Tests
+{
+	/// <summary>
+	/// J1, start. Runs first: no worker exists yet, so the protection has not disabled anything.
+	/// </summary>
+	public class J01_StartTests
+	{
+		static void SetServer(string server)
+		{
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey("Software\\SmartoolXTests\\MainApp"))
+				key.SetValue("Server", server);
+		}
+
+		[Fact]
+		public void A_FailedDirections_ShowTheEngineErrorAndThrow()
+		{
+			Exception e = null;
+			var boxes = Host.Boxes(() => e = Record.Exception(() => Host.Start("")));
+			Assert.Equal("Create Directions failed.", e.Message);
+			Assert.Equal(new[] { "SmartoolX|Error 0x80070057" }, boxes);
+			Assert.False(Host.Addin.IsStarted);
+		}
+
+		[Fact]
+		public void B_LogonToAnotherServer_Fails()
+		{
+			SetServer("translation-server.invalid");
+			Exception e = Record.Exception(() => Host.Start("OFFICE2K", "Software\\SmartoolXTests\\MainApp"));
+			Assert.Equal("Logon Initialize2 failed.", e.Message);
+			Assert.False(Host.Addin.IsStarted);
+		}
+
+		[Fact]
+		public void C_LogonToThisMachine_StartsInNetworkMode()
+		{
+			SetServer("localhost");
+			Host.Start("OFFICE2K", "Software\\SmartoolXTests\\MainApp");
+			Assert.True(Host.Addin.IsStarted);
+			Assert.False(Host.Addin.IsLocal);
+			Assert.Equal(2, Host.Addin.Directions.Count);
+			Host.Addin.Shutdown();
+			Registry.CurrentUser.DeleteSubKeyTree("Software\\SmartoolXTests");
+		}
+
+		[Fact]
+		public void D_LocalStart_CachesDirectionsAndKeepsAServiceWindow()
+		{
+			Host.Start();
+			Assert.True(Host.Addin.IsStarted);
+			Assert.True(Host.Addin.IsLocal);
+			Assert.Same(Host.Addin.Directions, Host.Addin.Directions);
+			Assert.False(Host.Addin.IsDisabled);
+			Assert.Throws<Exception>(() => new Addin(null));
+			// Shutdown destroys the service window: a lost window disables the add-in.
+			Host.Addin.Shutdown();
+			Assert.True(Host.Addin.IsDisabled);
+			Host.Start();
+			Assert.False(Host.Addin.IsDisabled);
+		}
+	}
+}
