@@ -152,7 +152,7 @@ namespace FenteTia
 
 		public void DlgEditTopic(ref int Part)
 		{
-			EngineData.Dialog("Edit topic", active.data.Name + ", " + active.ActiveTemplate + ", tab " + Part, MessageBoxButtons.OK);
+			EngineData.Dialog("Edit topic", active.data.Name + ", tab " + Part, MessageBoxButtons.OK);
 		}
 
 		public void DlgSaveAsTemplate(int DirID, object Reserved)
