@@ -26,11 +26,13 @@ namespace SmartoolX.BaseAddin.Tests
 		}
 
 		[Fact]
-		public void B_LogonToAnotherServer_Fails()
+		public void B_LogonToAnotherServer_FailsAndIsReported()
 		{
 			SetServer("translation-server.invalid");
-			Exception e = Record.Exception(() => Host.Start("OFFICE2K", "Software\\SmartoolXTests\\MainApp"));
+			Exception e = null;
+			var boxes = Host.Boxes(() => e = Record.Exception(() => Host.Start("OFFICE2K", "Software\\SmartoolXTests\\MainApp")));
 			Assert.Equal("Logon Initialize2 failed.", e.Message);
+			Assert.Equal(new[] { "SmartoolX|Network error 0x80004005" }, boxes);
 			Assert.False(Host.Addin.IsStarted);
 		}
 
