@@ -298,11 +298,11 @@ namespace FenteTia
 				return char.IsUpper(word[0]) ? char.ToUpper(trs[0][0]) + trs[0].Substring(1) : trs[0];
 			}
 			// A compound of known words is put together from their translations.
-			string[] parts = key.Split('-');
-			if (parts.Length > 1 && Array.TrueForAll(parts, p => null != Lookup(p, out dict)))
+			string[][] parts = Array.ConvertAll(key.Split('-'), p => Lookup(p, out dict));
+			if (parts.Length > 1 && Array.TrueForAll(parts, p => null != p))
 			{
 				props["DICT_NUMBER"] = (short)-3;
-				return string.Join("-", Array.ConvertAll(parts, p => Lookup(p, out dict)[0]));
+				return string.Join("-", Array.ConvertAll(parts, p => p[0]));
 			}
 			props["UNKNOWN_WORD"] = true;
 			if (!unkWords.Words.Contains(word))

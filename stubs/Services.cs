@@ -68,7 +68,7 @@ namespace TRANSMANLib
 				}
 				catch
 				{
-					state = tagIFSTATE.if_error;
+					// Run has set the error state.
 				}
 			}).Start();
 		}
@@ -365,12 +365,12 @@ namespace Interop.SMARTFLDLib
 
 		public void DlgEditFolders()
 		{
-			MessageBox.Show("Smart folders: " + Load().Count, "Smart folders");
+			EngineData.Dialog("Smart folders", Load().Count.ToString(), MessageBoxButtons.OK);
 		}
 
 		public void DlgEditFolders2(IPromt8Logon Logon)
 		{
-			MessageBox.Show("Smart folders: " + Load().Count + ", network logon " + !Logon.IsLocal(), "Smart folders");
+			EngineData.Dialog("Smart folders", Load().Count + ", network logon " + !Logon.IsLocal(), MessageBoxButtons.OK);
 		}
 	}
 }
