@@ -26,14 +26,16 @@ namespace SmartoolX.BaseAddin.Tests
 		}
 
 		[Fact]
-		public void B_LogonToAnotherServer_FailsAndIsReported()
+		public void B_LogonToAnotherServer_ThrowsAndClearsTheLogon()
 		{
 			SetServer("translation-server.invalid");
 			Exception e = null;
 			var boxes = Host.Boxes(() => e = Record.Exception(() => Host.Start("OFFICE2K", "Software\\SmartoolXTests\\MainApp")));
+			Assert.Equal(typeof(Exception), e.GetType());
 			Assert.Equal("Logon Initialize2 failed.", e.Message);
-			Assert.Equal(new[] { "SmartoolX|Network error 0x80004005" }, boxes);
+			Assert.Empty(boxes);
 			Assert.False(Host.Addin.IsStarted);
+			Assert.True(Host.Addin.IsLocal);
 		}
 
 		[Fact]

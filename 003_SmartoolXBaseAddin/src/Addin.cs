@@ -133,7 +133,7 @@ namespace SmartoolX.BaseAddin
           if (0 == ret)
           {
             LogWriter.WriteLogMsg("logon.Initialize2", "0");
-            throw(new COMException("Logon Initialize2 failed."));
+            throw(new System.Exception("Logon Initialize2 failed."));
           }
           LogWriter.WriteLogMsg("logon.Initialize2", ret.ToString());
 
