@@ -25,6 +25,26 @@ namespace ptdobjLib
         [DispIdAttribute(1)]
         public virtual extern void Open([InAttribute()] int lMode, [InAttribute()] [MarshalAs(UnmanagedType.BStr)] string bstrPath);
         
+        [DispIdAttribute(2)]
+        public virtual extern string Path
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+        }
+        
+        [DispIdAttribute(3)]
+        public virtual extern object Properties
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [param: InAttribute()]
+            [param: MarshalAs(UnmanagedType.IDispatch)]
+            set;
+        }
+        
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(4)]
         public virtual extern void New([InAttribute()] int lMode, [InAttribute()] [MarshalAs(UnmanagedType.BStr)] string bstrPath, [InAttribute()] [MarshalAs(UnmanagedType.IDispatch)] object pProps);
@@ -36,6 +56,16 @@ namespace ptdobjLib
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(5)]
         public virtual extern void GetProperties([InAttribute()] [MarshalAs(UnmanagedType.IDispatch)] object pProps);
+        
+        [DispIdAttribute(6)]
+        public virtual extern bool DeleteOnRelease
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [param: InAttribute()]
+            set;
+        }
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(7)]
@@ -52,6 +82,15 @@ namespace ptdobjLib
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(9)]
         public virtual extern System.Array QueryRecords([InAttribute()] [MarshalAs(UnmanagedType.IDispatch)] object pQuery, [InAttribute()] [MarshalAs(UnmanagedType.IUnknown)] object pStream);
+        
+        [System.Runtime.CompilerServices.IndexerName("Record")]
+        [DispIdAttribute(10)]
+        public virtual extern object this[[InAttribute()] int Locator]
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.IDispatch)]
+            get;
+        }
         
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(11)]
@@ -81,9 +120,40 @@ namespace ptdobjLib
         [DispIdAttribute(16)]
         public virtual extern System.Array ModifyRecords([InAttribute()] System.Array OldLocators, [InAttribute()] [MarshalAs(UnmanagedType.IUnknown)] object pStream, [InAttribute()] int lOverwrite);
         
+        [DispIdAttribute(17)]
+        public virtual extern string Title
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [param: InAttribute()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
+        [DispIdAttribute(18)]
+        public virtual extern string GUID
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [return: MarshalAs(UnmanagedType.BStr)]
+            get;
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            [param: InAttribute()]
+            [param: MarshalAs(UnmanagedType.BStr)]
+            set;
+        }
+        
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(19)]
         public virtual extern void Defragment();
+        
+        [DispIdAttribute(20)]
+        public virtual extern bool IsFragmented
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+        }
         
         /// <summary>
         /// UnmanagedType.Struct passes varCopy as a VARIANT. Both a string and a COM object can be
@@ -97,14 +167,27 @@ namespace ptdobjLib
         [DispIdAttribute(22)]
         public virtual extern void SaveCopyAsPITM([InAttribute()] [MarshalAs(UnmanagedType.Struct)] object varCopy);
         
+        [DispIdAttribute(23)]
+        public virtual extern int SourceLCID
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+        }
+        
+        [DispIdAttribute(24)]
+        public virtual extern int TargetLCID
+        {
+            [MethodImplAttribute(MethodImplOptions.InternalCall)]
+            get;
+        }
+        
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         [DispIdAttribute(25)]
         public virtual extern System.Array QueryAllRecords();
         
         /// <summary>
-        /// The members from here on are explicit IPTDMemory implementations. Path, Properties,
-        /// DeleteOnRelease, the indexer, Title, GUID, IsFragmented and the LCIDs exist only here,
-        /// so reaching them requires a cast to IPTDMemory.
+        /// The members from here on are explicit IPTDMemory implementations, reached through an
+        /// IPTDMemory reference.
         /// </summary>
         [MethodImplAttribute(MethodImplOptions.InternalCall)]
         extern void IPTDMemory.Open([InAttribute()] int lMode, [InAttribute()] [MarshalAs(UnmanagedType.BStr)] string bstrPath);
@@ -156,8 +239,7 @@ namespace ptdobjLib
         extern System.Array IPTDMemory.QueryRecords([InAttribute()] [MarshalAs(UnmanagedType.IDispatch)] object pQuery, [InAttribute()] [MarshalAs(UnmanagedType.IUnknown)] object pStream);
         
         /// <summary>
-        /// The indexer is exposed only through IPTDMemory. It returns an IDispatch object for the
-        /// given Locator.
+        /// The indexer returns an IDispatch object for the given Locator.
         /// </summary>
         extern object IPTDMemory.this[[InAttribute()] int Locator]
         {

@@ -583,12 +583,14 @@ namespace SmartoolX.BaseAddin
         try
         {
           // The agent collection is created once and reused; any failure returns null instead of
-          // throwing, and Shutdown clears it so it is rebuilt on next use.
+          // throwing, and Shutdown clears it so it is rebuilt on next use. It is kept only once
+          // it has started, so a failed start is tried again on the next read.
           if (agents == null)
           {
-            agents = new PrmAgentsClass();
-            agents.Initialize(2147483649, Rs.PRMT9TTS);
-            agents.Add(PrmtAgentID.ProKey, ref AgentID);
+            PrmAgents created = new PrmAgentsClass();
+            created.Initialize(2147483649, Rs.PRMT9TTS);
+            created.Add(PrmtAgentID.ProKey, ref AgentID);
+            agents = created;
           }
 
           return (IPrmAgent)agents.get_Agent(PrmtAgentID.ProKey);
@@ -701,9 +703,9 @@ namespace SmartoolX.BaseAddin
 					WindowsIdentity.GetCurrent().Name.ToString();
 					
           RegistryKey regKey;
-					regKey = Registry.LocalMachine.OpenSubKey("Software\\PROject MT\\PRMT9", false);
-					if (null != regKey)
-						return (int)regKey.GetValue("PrmtLangID");
+					using (regKey = Registry.LocalMachine.OpenSubKey("Software\\PROject MT\\PRMT9", false))
+						if (null != regKey)
+							return (int)regKey.GetValue("PrmtLangID");
 				}
 				catch {}
 				

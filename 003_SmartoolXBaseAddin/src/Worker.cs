@@ -310,8 +310,9 @@ namespace SmartoolX.BaseAddin
 				CtlDocument.Direction.UserSkill = (tagUSERSKILL)Addin.TheAddin.UserSkill;
 				(CtlDocument.Direction as IPromtCtlDirection5).DlgEditEntry2(1, GetRawWord(), System.Type.Missing);
 			}
-			catch
+			catch (Exception e)
 			{
+				Addin.MessageBox(e.Message);
 			}
 
 		}
