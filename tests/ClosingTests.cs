@@ -6,9 +6,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J13: closing saves a changed topic as SaveDocTopic says, and cleans up.
+	/// Closing saves a changed topic as SaveDocTopic says, and cleans up.
 	/// </summary>
-	public class J13_ClosingTests
+	public class ClosingTests
 	{
 		/// <summary>
 		/// Closes a worker whose template has a change; what the boxes showed, and the changes

@@ -5,9 +5,10 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J1, start. Runs first: no worker exists yet, so the protection has not disabled anything.
+	/// The add-in's start. Its name sorts it first of all: no worker exists yet, so the protection
+	/// has not disabled anything.
 	/// </summary>
-	public class J01_StartTests
+	public class AddinStartTests
 	{
 		static void SetServer(string server)
 		{

@@ -7,9 +7,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J15: message boxes belong to the host's main window; help opens in the help viewer.
+	/// Message boxes belong to the host's main window; help opens in the help viewer.
 	/// </summary>
-	public class J15_MessageTests
+	public class MessageTests
 	{
 		[Fact]
 		public void MessageBoxes_AreOwnedByTheMainWindow()

@@ -8,10 +8,10 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J16: an event provider of ptdobjLib advises a sink a handler on the source's connection
+	/// An event provider of ptdobjLib advises a sink a handler on the source's connection
 	/// point.
 	/// </summary>
-	public class J16_PtdEventTests
+	public class PtdEventTests
 	{
 		/// <summary>
 		/// A managed event source in the place of the COM one: it calls every advised sink.

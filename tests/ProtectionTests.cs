@@ -3,9 +3,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J14: the protection refuses every new worker; the toolbar stays disabled.
+	/// The protection refuses every new worker; the toolbar stays disabled.
 	/// </summary>
-	public class J14_ProtectionTests
+	public class ProtectionTests
 	{
 		[Fact]
 		public void EveryNewWorker_IsChecked_AndTheRefusalClosesTheOthers()

@@ -4,9 +4,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J3: directions and templates from the engine, chosen through the ribbon's drop-downs.
+	/// Directions and templates from the engine, chosen through the ribbon's drop-downs.
 	/// </summary>
-	public class J03_DirectionTests
+	public class DirectionTests
 	{
 		static readonly Ribbon ribbon = Host.Addin.TheRibbon;
 

@@ -7,9 +7,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J11: the list view shows what kind of translation a range of the target is.
+	/// The list view shows what kind of translation a range of the target is.
 	/// </summary>
-	public class J11_RangeTests
+	public class RangeTests
 	{
 		/// <summary>
 		/// The rows ShowRangeProps lists for range n of the translation of text, as

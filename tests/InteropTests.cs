@@ -7,9 +7,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J17: the interop declarations reach the native objects' members.
+	/// The interop declarations reach the native objects' members.
 	/// </summary>
-	public class J17_InteropTests
+	public class InteropTests
 	{
 		/// <summary>
 		/// A call through IPTDMemory2 lands in the same vtable slot as through IPTDMemory, and the

@@ -8,9 +8,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J10: OOXML parts are translated in place or into another part.
+	/// OOXML parts are translated in place or into another part.
 	/// </summary>
-	public class J10_PackagePartTests
+	public class PackagePartTests
 	{
 		static readonly Uri document = new Uri("/word/document.xml", UriKind.Relative), copy = new Uri("/word/copy.xml", UriKind.Relative);
 

@@ -4,9 +4,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J4: the topic analyzer picks a template of the document's direction.
+	/// The topic analyzer picks a template of the document's direction.
 	/// </summary>
-	public class J04_TopicTests
+	public class TopicTests
 	{
 		[Fact]
 		public void DetectTopic_OffersTheAnalyzersTemplate_AndOkSetsIt()

@@ -5,9 +5,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J6: the engine's dialogs open from the ribbon with their input.
+	/// The engine's dialogs open from the ribbon with their input.
 	/// </summary>
-	public class J06_DialogTests
+	public class DialogTests
 	{
 		static string[] Action(TestWorker worker, string id, DialogResult answer = DialogResult.OK)
 		{

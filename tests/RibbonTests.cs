@@ -3,10 +3,10 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J2: the ribbon's callbacks reach one worker a window; the protection's refusal disables
+	/// The ribbon's callbacks reach one worker a window; the protection's refusal disables
 	/// its controls.
 	/// </summary>
-	public class J02_RibbonTests
+	public class RibbonTests
 	{
 		[Fact]
 		public void Callbacks_ReachOneWorkerAWindow_AndAreDisabledAfterTheRefusal()

@@ -4,9 +4,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J5: the smart folder that holds a file gives its direction and template.
+	/// The smart folder that holds a file gives its direction and template.
 	/// </summary>
-	public class J05_SmartFolderTests
+	public class SmartFolderTests
 	{
 		static string FileIn(string folder)
 		{

@@ -5,9 +5,9 @@ using Settings = SmartoolX.BaseAddin.Properties.Settings;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J12: the settings persist across runs; the resources follow the registry's language.
+	/// The settings persist across runs; the resources follow the registry's language.
 	/// </summary>
-	public class J12_SettingsTests
+	public class SettingsTests
 	{
 		[Fact]
 		public void Settings_SavedAtShutdown_ReadBackOnTheNextRun()

@@ -6,9 +6,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J8: texts are translated paragraph by paragraph.
+	/// Texts are translated paragraph by paragraph.
 	/// </summary>
-	public class J08_TranslateTextTests
+	public class TranslateTextTests
 	{
 		[Fact]
 		public void TranslateText_KeepsSeparatorsAndEmptyParagraphs()

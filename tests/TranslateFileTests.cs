@@ -5,9 +5,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J9: the translation manager translates the text of RTF and HTML files, not their markup.
+	/// The translation manager translates the text of RTF and HTML files, not their markup.
 	/// </summary>
-	public class J09_TranslateFileTests
+	public class TranslateFileTests
 	{
 		[Fact]
 		public void RtfAndHtml_AreTranslatedOutsideTheirMarkup()

@@ -3,9 +3,9 @@ using Xunit;
 namespace SmartoolX.BaseAddin.Tests
 {
 	/// <summary>
-	/// J7: the selection is spoken in the source language of the document's direction.
+	/// The selection is spoken in the source language of the document's direction.
 	/// </summary>
-	public class J07_SpeakTests
+	public class SpeakTests
 	{
 		[Fact]
 		public void Speak_SaysTheSelection_ByTheTtsOrTheAgent()
