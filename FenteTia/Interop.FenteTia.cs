@@ -6,11 +6,10 @@ using System.Runtime.InteropServices;
 namespace FenteTia
 {
     /// <summary>
-    /// TypeLibType 4160 is 0x1000 | 0x40, the dispatchable and dual flags, so calls may bind early
-    /// through the vtable or late through the DispIds. Member order here fixes the vtable layout
-    /// and must match the type library.
+    /// The dispatchable and dual flags let calls bind early through the vtable or late through the
+    /// DispIds. Member order here fixes the vtable layout and must match the type library.
     /// </summary>
-    [ComImport, Guid("2225F5E2-8792-46ED-8182-5DA6647F8FAC"), TypeLibType((short) 4160)]
+    [ComImport, Guid("2225F5E2-8792-46ED-8182-5DA6647F8FAC"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerUserClient2 : ISoldevioVerUserClient
     {
         [DispId(1)]
@@ -105,7 +104,7 @@ namespace FenteTia
     /// pick up its base's vtable slots. The base members must stay first, in the same order, with
     /// DispId 17 last; reordering or dropping any of them shifts every later slot.
     /// </summary>
-    [ComImport, Guid("A2F9F1C8-DBE5-4F64-A7DB-0804E8863198"), TypeLibType((short) 4160)]
+    [ComImport, Guid("A2F9F1C8-DBE5-4F64-A7DB-0804E8863198"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerUserClient3 : ISoldevioVerUserClient2
     {
         [DispId(1)]
@@ -179,7 +178,7 @@ namespace FenteTia
         void SetTryPackSetupDate([In] DateTime newVal);
     }
 
-    [ComImport, TypeLibType((short) 4160), Guid("E896F41D-7025-4F55-A7BB-A9175DA43B59")]
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable), Guid("E896F41D-7025-4F55-A7BB-A9175DA43B59")]
     public interface ISoldevioVerUserClients : IEnumerable
     {
         /// <summary>
@@ -224,7 +223,7 @@ namespace FenteTia
         }
     }
 
-    [ComImport, Guid("5F564A26-E7C8-4FB1-8A43-EEB32B028454"), TypeLibType((short) 4160)]
+    [ComImport, Guid("5F564A26-E7C8-4FB1-8A43-EEB32B028454"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerUsers : IEnumerable
     {
         [IndexerName("item")]
@@ -259,11 +258,11 @@ namespace FenteTia
     }
 
     /// <summary>
-    /// TypeLibType 2 marks the coclass as creatable, and ClassInterface 0 means no class interface
-    /// is generated. Calls go only through the implemented interfaces, and the extern bodies are
-    /// bound by the runtime to the COM object.
+    /// FCanCreate marks the coclass as creatable, and ClassInterfaceType.None means no class
+    /// interface is generated. Calls go only through the implemented interfaces, and the extern
+    /// bodies are bound by the runtime to the COM object.
     /// </summary>
-    [ComImport, Guid("E58D30AA-3A55-4815-8532-AD42741D32AB"), TypeLibType((short) 2), ClassInterface((short) 0)]
+    [ComImport, Guid("E58D30AA-3A55-4815-8532-AD42741D32AB"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
     public class SoldevioCollectionClass : ISoldevioCollection, SoldevioCollection, IEnumerable
     {
         [DispId(2)]
@@ -290,7 +289,7 @@ namespace FenteTia
     /// Each listed interface has a matching _Event interface on the class, so handlers can be
     /// attached to any of the three event versions.
     /// </summary>
-    [ComImport, Guid("91492FC7-C348-4420-93CA-F162B25C4E97"), TypeLibType((short) 2), ClassInterface((short) 0), ComSourceInterfaces("FenteTia.DSoldevioCtlEvents3\0FenteTia.DSoldevioCtlEvents2\0FenteTia.DSoldevioCtlEvents\0\0")]
+    [ComImport, Guid("91492FC7-C348-4420-93CA-F162B25C4E97"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None), ComSourceInterfaces("FenteTia.DSoldevioCtlEvents3\0FenteTia.DSoldevioCtlEvents2\0FenteTia.DSoldevioCtlEvents\0\0")]
     public class SoldevioCtlDictDocumentClass : ISoldevioCtlDictDocument, SoldevioCtlDictDocument, DSoldevioCtlEvents3_Event, DSoldevioCtlEvents2_Event, DSoldevioCtlEvents_Event
     {
         /// <summary>

@@ -8,7 +8,7 @@ namespace FenteTia
     /// calls. Values that read by position are methods named get_X, as the engine's callers write
     /// them; the ids are this project's own.
     /// </summary>
-    [ComImport, Guid("4F732DAD-BF5B-4AF0-8845-C3BFB6A3EBD6"), TypeLibType((short) 4160)]
+    [ComImport, Guid("4F732DAD-BF5B-4AF0-8845-C3BFB6A3EBD6"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDocument
     {
         [DispId(1)]
@@ -48,7 +48,7 @@ namespace FenteTia
     /// <summary>
     /// DlgEditTopic opens on the tab given in Part and hands back the tab it was left on.
     /// </summary>
-    [ComImport, Guid("D197FBB1-9E7A-4F47-9629-1EE3F7AA81FC"), TypeLibType((short) 4160)]
+    [ComImport, Guid("D197FBB1-9E7A-4F47-9629-1EE3F7AA81FC"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDocument5
     {
         [DispId(21)]
@@ -59,7 +59,7 @@ namespace FenteTia
         void SaveAsTemplate([In] int DirID, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Reserved);
     }
 
-    [ComImport, Guid("7E9134BA-1515-47F9-8EB3-0DFCD9028AEA"), TypeLibType((short) 4160)]
+    [ComImport, Guid("7E9134BA-1515-47F9-8EB3-0DFCD9028AEA"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirections
     {
         [DispId(1)]
@@ -81,14 +81,14 @@ namespace FenteTia
     /// <summary>
     /// Initialize2 answers 0 on success, else the error code.
     /// </summary>
-    [ComImport, Guid("61560D9E-F057-4BDB-8563-93CAFC7840AE"), TypeLibType((short) 4160)]
+    [ComImport, Guid("61560D9E-F057-4BDB-8563-93CAFC7840AE"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirections5
     {
         [DispId(21)]
         int Initialize2([In, MarshalAs(UnmanagedType.BStr)] string Client, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Reserved);
     }
 
-    [ComImport, Guid("97C03439-78C8-4390-9130-B1FAB3427A8C"), TypeLibType((short) 4160)]
+    [ComImport, Guid("97C03439-78C8-4390-9130-B1FAB3427A8C"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirection
     {
         [DispId(1)]
@@ -152,14 +152,14 @@ namespace FenteTia
     /// <summary>
     /// Translate2 translates the text of Source into Target, one range per translated piece.
     /// </summary>
-    [ComImport, Guid("106F1758-4CDA-416A-8D6C-9AB90C954CF4"), TypeLibType((short) 4160)]
+    [ComImport, Guid("106F1758-4CDA-416A-8D6C-9AB90C954CF4"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirection2
     {
         [DispId(21)]
         void Translate2([In, MarshalAs(UnmanagedType.Interface)] IPromtRanges Source, [In, MarshalAs(UnmanagedType.Interface)] IPromtRanges Target, [In, Optional, MarshalAs(UnmanagedType.Struct)] object Reserved);
     }
 
-    [ComImport, Guid("6F92E3AE-D31A-490D-B759-4B798129B1E8"), TypeLibType((short) 4160)]
+    [ComImport, Guid("6F92E3AE-D31A-490D-B759-4B798129B1E8"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirection5
     {
         [DispId(51)]
@@ -169,7 +169,7 @@ namespace FenteTia
     /// <summary>
     /// TemplateChanges counts the changes made to the active template since it was last saved.
     /// </summary>
-    [ComImport, Guid("21033033-8A4A-4AB6-B114-44CFD3015306"), TypeLibType((short) 4160)]
+    [ComImport, Guid("21033033-8A4A-4AB6-B114-44CFD3015306"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtCtlDirection7
     {
         [DispId(71)]
@@ -180,7 +180,7 @@ namespace FenteTia
         }
     }
 
-    [ComImport, Guid("D8823A9C-CCD4-4E15-ADBA-949C8E3F13AB"), TypeLibType((short) 4160)]
+    [ComImport, Guid("D8823A9C-CCD4-4E15-ADBA-949C8E3F13AB"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtTemplates
     {
         [DispId(1)]
@@ -194,7 +194,7 @@ namespace FenteTia
         IPromtTemplate get_Template([In] short Index);
     }
 
-    [ComImport, Guid("AEDA4FA6-7252-4B71-AA9E-35DEBA3BFE63"), TypeLibType((short) 4160)]
+    [ComImport, Guid("AEDA4FA6-7252-4B71-AA9E-35DEBA3BFE63"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtTemplate
     {
         [DispId(1)]
@@ -206,7 +206,7 @@ namespace FenteTia
         }
     }
 
-    [ComImport, Guid("2C21D10D-7513-48BE-B941-441094E7B3D5"), TypeLibType((short) 4160)]
+    [ComImport, Guid("2C21D10D-7513-48BE-B941-441094E7B3D5"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtDictionaries
     {
         [DispId(2)]
@@ -214,7 +214,7 @@ namespace FenteTia
         IPromtDictionary get_Dictionary([In] short Index);
     }
 
-    [ComImport, Guid("9F4BB03F-37A2-4618-B8B7-E3A18700F14C"), TypeLibType((short) 4160)]
+    [ComImport, Guid("9F4BB03F-37A2-4618-B8B7-E3A18700F14C"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtDictionary
     {
         [DispId(1)]
@@ -232,7 +232,7 @@ namespace FenteTia
         }
     }
 
-    [ComImport, Guid("C67D9A98-E458-4A3F-A194-FCD576B85104"), TypeLibType((short) 4160)]
+    [ComImport, Guid("C67D9A98-E458-4A3F-A194-FCD576B85104"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtSemantics
     {
         [DispId(2)]
@@ -240,14 +240,14 @@ namespace FenteTia
         string get_Name([In] short Index);
     }
 
-    [ComImport, Guid("332F7C82-FE4E-43B0-8151-B01D5856CAE4"), TypeLibType((short) 4160)]
+    [ComImport, Guid("332F7C82-FE4E-43B0-8151-B01D5856CAE4"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtUnkWords
     {
         [DispId(5)]
         void RemoveAll();
     }
 
-    [ComImport, Guid("282705AB-87BD-47E1-9834-E8B2D9127ADE"), TypeLibType((short) 4160)]
+    [ComImport, Guid("282705AB-87BD-47E1-9834-E8B2D9127ADE"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface IPromtRanges
     {
         [DispId(1)]

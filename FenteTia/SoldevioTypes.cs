@@ -8,32 +8,32 @@ namespace FenteTia
     /// Types that the declarations in Interop.FenteTia.cs name but do not declare. Their callers
     /// use them only as types, so they carry no members; the ids are this project's own.
     /// </summary>
-    [ComImport, Guid("CC77E2E1-A615-49BD-9CAE-A1FB824C703B"), TypeLibType((short) 4160)]
+    [ComImport, Guid("CC77E2E1-A615-49BD-9CAE-A1FB824C703B"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerUserClient
     {
     }
 
-    [ComImport, Guid("7AB2DAC2-DA80-4A33-A7F0-31E764E5EC6D"), TypeLibType((short) 4160)]
+    [ComImport, Guid("7AB2DAC2-DA80-4A33-A7F0-31E764E5EC6D"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerClientDirections
     {
     }
 
-    [ComImport, Guid("38C74227-2036-4066-B55D-DE0387B3D457"), TypeLibType((short) 4160)]
+    [ComImport, Guid("38C74227-2036-4066-B55D-DE0387B3D457"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerConnectedLicenses
     {
     }
 
-    [ComImport, Guid("201BD5E4-1D87-47BF-BF05-7A0982042FED"), TypeLibType((short) 4160)]
+    [ComImport, Guid("201BD5E4-1D87-47BF-BF05-7A0982042FED"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface SoldevioVerSession
     {
     }
 
-    [ComImport, Guid("95A6FB5D-D394-4BDA-B52A-B2C62E8AAD25"), TypeLibType((short) 4160)]
+    [ComImport, Guid("95A6FB5D-D394-4BDA-B52A-B2C62E8AAD25"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerUser
     {
     }
 
-    [ComImport, Guid("F5A292FC-DA80-414D-A3C1-EEE4043C5AFE"), TypeLibType((short) 4160)]
+    [ComImport, Guid("F5A292FC-DA80-414D-A3C1-EEE4043C5AFE"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioVerDirectionLicense
     {
     }
@@ -45,7 +45,7 @@ namespace FenteTia
     /// <summary>
     /// The members that SoldevioCollectionClass declares, in its order.
     /// </summary>
-    [ComImport, Guid("9B75369C-1B48-414E-B461-1AC05DCA5D31"), TypeLibType((short) 4160)]
+    [ComImport, Guid("9B75369C-1B48-414E-B461-1AC05DCA5D31"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioCollection : IEnumerable
     {
         [DispId(2)]
@@ -72,7 +72,7 @@ namespace FenteTia
     {
     }
 
-    [ComImport, Guid("8C9BACEB-B4BC-4F7D-9ED9-BA9D2A865B9B"), TypeLibType((short) 4160)]
+    [ComImport, Guid("8C9BACEB-B4BC-4F7D-9ED9-BA9D2A865B9B"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FDispatchable)]
     public interface ISoldevioCtlDictDocument
     {
         [DispId(1)]
@@ -87,17 +87,17 @@ namespace FenteTia
     /// <summary>
     /// SoldevioCtlDictDocumentClass declares no event member, so its event interfaces stay empty.
     /// </summary>
-    [ComVisible(false), TypeLibType((short) 16)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface DSoldevioCtlEvents_Event
     {
     }
 
-    [ComVisible(false), TypeLibType((short) 16)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface DSoldevioCtlEvents2_Event
     {
     }
 
-    [ComVisible(false), TypeLibType((short) 16)]
+    [ComVisible(false), TypeLibType(TypeLibTypeFlags.FHidden)]
     public interface DSoldevioCtlEvents3_Event
     {
     }

@@ -5,13 +5,13 @@ namespace ptdobjLib
     
     
     /// <summary>
-    /// TypeLibType flag 2 marks the coclass as creatable, so `new PTDMemoryClass()` activates the
+    /// The FCanCreate flag marks the coclass as creatable, so `new PTDMemoryClass()` activates the
     /// COM object by the Guid below. Changing that Guid or flag breaks activation.
     /// </summary>
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("85D49AAE-8321-43DF-B586-8F61DB5DA6A1")]
     [ComSourceInterfacesAttribute("ptdobjLib._IPTDMemoryEvents\0\0")]
-    [ClassInterfaceAttribute(((short)(0)))]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComImportAttribute()]
     public class PTDMemoryClass : IPTDMemory2, PTDMemory, _IPTDMemoryEvents_Event, IPTDMemory
     {
@@ -320,10 +320,10 @@ namespace ptdobjLib
     /// The same creatable and event-source rules as PTDMemoryClass apply. The event list is again
     /// double-null terminated.
     /// </summary>
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("A61689E8-C164-4EFD-93FC-C387CD96DCD6")]
     [ComSourceInterfacesAttribute("ptdobjLib._IPTDProjectsEvents\0\0")]
-    [ClassInterfaceAttribute(((short)(0)))]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComImportAttribute()]
     public class PTDProjectsClass : IPTDProjects, PTDProjects, _IPTDProjectsEvents_Event
     {
@@ -364,9 +364,9 @@ namespace ptdobjLib
     /// <summary>
     /// This coclass raises no events, so no ComSourceInterfaces attribute is needed.
     /// </summary>
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("C5717929-8E1A-4180-93C6-E5B371DDB105")]
-    [ClassInterfaceAttribute(((short)(0)))]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComImportAttribute()]
     public class PTDPropBagClass : IPTDPropBag, PTDPropBag
     {
@@ -423,9 +423,9 @@ namespace ptdobjLib
     /// <summary>
     /// The same creatable, no-class-interface rules as the other coclasses apply.
     /// </summary>
-    [TypeLibTypeAttribute(((short)(2)))]
+    [TypeLibTypeAttribute(TypeLibTypeFlags.FCanCreate)]
     [GuidAttribute("D66083A5-3D8A-4F53-9657-D20FAB4C0957")]
-    [ClassInterfaceAttribute(((short)(0)))]
+    [ClassInterfaceAttribute(ClassInterfaceType.None)]
     [ComImportAttribute()]
     public class PTDPropBagSchemaClass : IPTDPropBagSchema, PTDPropBagSchema
     {
