@@ -93,8 +93,7 @@ namespace SmartoolX.BaseAddin
         }
       }
 
-      bool getMainData = false;
-      getMainData = MainAppBridge.MainAppBridge.GetMainAppData(regName, ref this.mainAppData);
+      bool getMainData = MainAppBridge.MainAppBridge.GetMainAppData(regName, ref this.mainAppData);
 
 			if( logon != null )
 			{
@@ -300,9 +299,9 @@ namespace SmartoolX.BaseAddin
       {
         try
         {
-          TextToSpeech ICtl = new TextToSpeech();
-          ICtl.Initialize("OFFICE2K", 2147483649, "SOFTWARE\\PROject MT\\PRMT9\\SmarTool8\\TTS");
-          return ICtl;
+          TextToSpeech tts = new TextToSpeech();
+          tts.Initialize("OFFICE2K", 2147483649, "SOFTWARE\\PROject MT\\PRMT9\\SmarTool8\\TTS");
+          return tts;
         }
         catch (System.Exception e)
         {
@@ -318,7 +317,7 @@ namespace SmartoolX.BaseAddin
       {
         // Every read creates and initialises a new TTS control just to test availability; it
         // returns false when creation throws.
-        return (this.NewPromtTTS == null) ? false : true;
+        return null != this.NewPromtTTS;
       }
     }
 
@@ -385,14 +384,14 @@ namespace SmartoolX.BaseAddin
 			if (AotProvider == null)
 				return false;
 
-			return (0 == AotProvider.IsAnalyzerAvailable(aotId)) ? false : true;
+			return 0 != AotProvider.IsAnalyzerAvailable(aotId);
 		}
 
 		public bool IsSFAvailable
 		{
 			get
 			{
-				return (null == SmartFolders) ? false : true;
+				return null != SmartFolders;
 			}
 		}
 

@@ -80,8 +80,8 @@ namespace SmartoolX.BaseAddin
 				if (1 == saveTopic)
 				{
 					if (DialogResult.Yes !=
-					MessageBox.Show(new MainWnd(), global::SmartoolX.BaseAddin.Properties.Resources.MsgSaveTopic,
-					global::SmartoolX.BaseAddin.Properties.Resources.Title, MessageBoxButtons.YesNo))
+					MessageBox.Show(new MainWnd(), Properties.Resources.MsgSaveTopic,
+					Properties.Resources.Title, MessageBoxButtons.YesNo))
 						return;
 					(doc as IPromtCtlDocument5).DlgSaveAsTemplate(doc.ActiveDirID, Addin.Missing);
 				}
@@ -360,8 +360,7 @@ namespace SmartoolX.BaseAddin
 			if (list.Count < 1)
 				return true;
 			TranslateItemsForm progress = new TranslateItemsForm(list.Count);
-			MainWnd wnd = new MainWnd();
-			progress.Show(wnd);
+			progress.Show(new MainWnd());
 			try
 			{
 				// Pumps messages once so the progress form paints before the blocking loop starts.
@@ -389,8 +388,7 @@ namespace SmartoolX.BaseAddin
 			if (list.Count < 1)
 				return true;
 			TranslateItemsForm progress = new TranslateItemsForm(list.Count);
-			MainWnd wnd = new MainWnd();
-			progress.Show(wnd);
+			progress.Show(new MainWnd());
 			try
 			{
 				Application.DoEvents();
@@ -441,9 +439,8 @@ namespace SmartoolX.BaseAddin
 			ProgressForm progress = null;
 			try
 			{
-				MainWnd wnd = new MainWnd();
 				progress = new ProgressForm();
-				progress.Show(wnd);
+				progress.Show(new MainWnd());
 				Application.DoEvents();
 				progress.manager.set_Property(2, true);
 				progress.manager.Translate(format, format, fileIn, fileOut, false, ActiveDirection, rangesIn, rangesOut);
@@ -476,8 +473,7 @@ namespace SmartoolX.BaseAddin
 				writer.Write(text);
 			}
 			Translate(21, HtmlSrc, HtmlTrd);
-			string html = File.ReadAllText(HtmlTrd);
-			return html;
+			return File.ReadAllText(HtmlTrd);
 		}
 		public string TranslateText(string srcText)
 		{
@@ -526,22 +522,14 @@ namespace SmartoolX.BaseAddin
 				// A translation failure leaves the target part untouched and returns false.
 				return false;
 			}
-			Stream w3 = partTrd.GetStream();
-			try
+			using (Stream trdStream = partTrd.GetStream())
 			{
 				// The translated XML is re-encoded as UTF-8 and the part stream is truncated
 				// first, so a shorter result leaves no stale tail.
 				string xml = File.ReadAllText(XmlTrd, Encoding.UTF8);
 				byte[] result = Encoding.UTF8.GetBytes(xml);
-				w3.SetLength(0);
-				w3.Write(result, 0, result.Length);
-			}
-			finally
-			{
-				if (null != w3)
-				{
-					w3.Dispose();
-				}
+				trdStream.SetLength(0);
+				trdStream.Write(result, 0, result.Length);
 			}
 			return true;
 		}
@@ -572,14 +560,14 @@ namespace SmartoolX.BaseAddin
 			}
 			if (!TranslateWithProgress(24, XmlSrc, XmlTrd, rangeSrc, rangeTrd))
 				return false;
-			using (Stream w3 = partTrd.GetStream())
+			using (Stream trdStream = partTrd.GetStream())
 			{
 				// Truncating before copying keeps longer old content from surviving past the new
 				// XML.
-				w3.SetLength(0);
+				trdStream.SetLength(0);
 				using (Stream xmlTrd = File.OpenRead(XmlTrd))
 				{
-					Utils.CopyWholeStream(xmlTrd, w3);
+					Utils.CopyWholeStream(xmlTrd, trdStream);
 				}
 			}
 			return true;
@@ -968,9 +956,9 @@ namespace SmartoolX.BaseAddin
 					WinAPI.EnableWindow(win, false);
 					try
 					{
-						Agent.LoadSpeechParams((int)Utils.GetSourceLID(ActiveDirId));
+						Agent.LoadSpeechParams(Utils.GetSourceLID(ActiveDirId));
 						Agent.Show(0, 0);
-						Agent.Speak((int)Utils.GetSourceLID(ActiveDirId), text, 0, Addin.Missing);
+						Agent.Speak(Utils.GetSourceLID(ActiveDirId), text, 0, Addin.Missing);
 						Agent.Hide(0, 1);
 					}
 					finally
